@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("DeepL.Views.MainWindow.Tests")]
+
+namespace DeepL.Views.MainWindow
+{
+    internal class AssemblyInfo
+    {
+    }
+}
