@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("DeepL.Views.MainWindow.Tests")]
+[assembly: InternalsVisibleTo("App")]
 
 namespace DeepL.Views.MainWindow
 {

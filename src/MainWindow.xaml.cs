@@ -12,8 +12,6 @@ using DeepL.Utilities.Logging;
 using DeepL.Utilities.Presentation;
 using DeepL.Utilities.Scheduling;
 using DeepL.ViewModels;
-using DeepL.ViewModels.Helper;
-using DeepL.ViewModels.HiddenMenu;
 using DeepL.ViewModels.MainWindow;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Messages;
@@ -88,6 +86,8 @@ namespace DeepL.Views.MainWindow
       DocTranslateTabItem.Content = documentTranslateControl;
 
       MenuBarControl.Content = menuBarControl;
+
+      new FileDragBehavior { Acceptor = mainWindowViewModel }.Attach(this);
 
       KeyDown += OnKeyDown;
 

@@ -1,0 +1,7 @@
+namespace DeepL.Utilities.Presentation;
+
+public interface IShutdown
+{
+    bool IsShuttingDownApplication { get; }
+    void Shutdown();
+}

@@ -1,0 +1,11 @@
+namespace DeepL.ViewModels.MainWindow;
+
+/// <summary>
+/// TranslatorTab comes first: the tab converter falls back to the default value.
+/// </summary>
+public enum MainWindowTab
+{
+    TranslatorTab,
+    DocumentTranslationTab,
+    SavedTranslationsTab
+}

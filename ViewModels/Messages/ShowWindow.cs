@@ -1,0 +1,5 @@
+namespace DeepL.ViewModels.Messages;
+
+public class ShowWindow
+{
+}

@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.SavedTranslations.Display;
+
+public enum SavedTranslationsDisplayMode
+{
+    Hidden,
+    List
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.SavedTranslations;
+
+public interface ISavedTranslationsViewModel
+{
+    double DefaultMinWindowWidth { get; }
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Settings;
+
+public interface ISettings
+{
+    string Version { get; }
+}

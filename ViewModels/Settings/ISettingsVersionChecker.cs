@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Settings;
+
+public interface ISettingsVersionChecker
+{
+    void CheckVersionAndShowDialog(string version);
+}

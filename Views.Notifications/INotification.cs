@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace DeepL.Views.Notifications;
+
+public interface INotification
+{
+    void Open(FrameworkElement content, bool canUserDismiss);
+}

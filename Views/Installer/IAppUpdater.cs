@@ -1,0 +1,5 @@
+namespace DeepL.Views.Installer;
+
+public interface IAppUpdater
+{
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Views.Installer;
+
+public interface IInstaller
+{
+    bool IsFirstRun { get; }
+}

@@ -1,0 +1,9 @@
+namespace DeepL.Views.MainWindow
+{
+    public interface IMainWindowAndDisplayStartWindow
+    {
+        MainWindow MainWindow { get; }
+
+        DisplayStartWindow DisplayStartWindow { get; }
+    }
+}
