@@ -34,6 +34,8 @@ internal static class Ui
 
     public static void Run(Action<ServiceProvider, Options> test) => dispatcher.Value.Invoke(() =>
     {
+        // The test's first window becomes the main window that dialogs fall back to as owner.
+        Application.Current.MainWindow = null;
         var options = Options.Load(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Options.xml"));
         using var container = Program.BuildContainer(options);
         test(container, options);
