@@ -20,7 +20,7 @@ namespace DeepL.Views.MainWindow
         /// </summary>
         private static readonly int defaultMaxCountPerDrag = 100;
 
-        public static readonly DependencyProperty AcceptorExtensionsProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty AcceptorProperty = DependencyProperty.Register(
             nameof(Acceptor),
             typeof(IFileDropAcceptor),
             typeof(FileDragBehavior),
@@ -28,8 +28,8 @@ namespace DeepL.Views.MainWindow
         );
         public IFileDropAcceptor Acceptor
         {
-            get => (IFileDropAcceptor)GetValue(AcceptorExtensionsProperty);
-            set => SetValue(AcceptorExtensionsProperty, value);
+            get => (IFileDropAcceptor)GetValue(AcceptorProperty);
+            set => SetValue(AcceptorProperty, value);
         }
 
         public static readonly DependencyProperty MaxCountPerDragProperty = DependencyProperty.Register(
